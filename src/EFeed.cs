@@ -52,6 +52,8 @@ namespace EvriVik
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid)
+				return;
 			string email=TextBox1.Text.ToString();
 			string content=TextBox2.Text.ToString();
 			content=content.Replace("'","''");
