@@ -114,7 +114,7 @@ namespace EvriVik.Tests
 			b.Get("ESubmit.aspx");
 			string code = b.Captcha();
 			b.Post("ESubmit.aspx", With(esubmitPanel1, "TextBox14", code == "0000" ? "1111" : "0000"));
-			Assert.StartsWith("<script>alert(", b.Page);
+			Assert.StartsWith("<script>alert('验证码错误，请重新输入')", b.Page);
 			Assert.DoesNotContain("CheckBox1", b.Page);
 			b.Post("ESubmit.aspx", With(esubmitPanel1, "TextBox14", code, "TextBox17", "noterms@example.com"));
 			Assert.Contains("CheckBox1", b.Page);
