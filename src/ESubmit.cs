@@ -121,6 +121,8 @@ namespace EvriVik
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid)
+				return;
 			if (CheckBox1.Checked==true)
 			{
 				string name=TextBox1.Text.ToString()+TextBox2.Text.ToString();
@@ -160,6 +162,8 @@ namespace EvriVik
 
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid)
+				return;
 			string vv=(string)Session["VNum"];    //当前表单验证码
 			if (vv==TextBox14.Text.ToString())
 			{

@@ -37,6 +37,7 @@ namespace EvriVik
 			Response.ContentType = "image/Png";
 			Response.BinaryWrite(ms.ToArray());  //输出图像
 			g.Dispose();         //释放资源
+			myFont.Dispose();
 			bmp.Dispose();
 			Response.End();
 		}

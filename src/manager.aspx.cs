@@ -79,7 +79,7 @@ namespace EvriVik
 		{
 			string managerName =this.TextBox1.Text.ToString();
 			string managerpass =this.TextBox2.Text.ToString();
-			if(managerName=="evrivik" && managerpass =="PASSWORD_PLACEHOLDER")
+			if(managerName==System.Configuration.ConfigurationSettings.AppSettings["managerName"] && managerpass ==System.Configuration.ConfigurationSettings.AppSettings["managerpass"])
 				{
 					this.TextBox1.Visible = false;
 					this.TextBox2.Visible = false;
@@ -198,7 +198,8 @@ namespace EvriVik
 		private void update(string sql, SqlParameter[] parameters)
 		{
 			String strConn=System.Configuration.ConfigurationSettings.AppSettings["strConn"];
-			SqlConnection myConn = new SqlConnection(strConn);
+			using(SqlConnection myConn = new SqlConnection(strConn))
+			{
 			myConn.Open();
 			SqlDataAdapter mySda = new SqlDataAdapter();
 			mySda.UpdateCommand=new SqlCommand();
@@ -209,6 +210,7 @@ namespace EvriVik
 			mySda.UpdateCommand.ExecuteNonQuery();
 			myConn.Close();
 			myConn.Dispose();
+			}
 
 		}
 

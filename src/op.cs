@@ -15,20 +15,22 @@ namespace Operation
 		private void insert(string table, string columns, params string[] values)
 		{
 			String strConn=System.Configuration.ConfigurationSettings.AppSettings["strConn"];
-			SqlConnection myConn = new SqlConnection(strConn);
-			SqlCommand myCmd = new SqlCommand();
-			string names = "";
-			for(int i=0; i<values.Length; i++)
+			using(SqlConnection myConn = new SqlConnection(strConn))
 			{
-				names += (i==0 ? "" : ",")+"@p"+i;
-				myCmd.Parameters.Add(new SqlParameter("@p"+i, values[i]));
+				SqlCommand myCmd = new SqlCommand();
+				string names = "";
+				for(int i=0; i<values.Length; i++)
+				{
+					names += (i==0 ? "" : ",")+"@p"+i;
+					myCmd.Parameters.Add(new SqlParameter("@p"+i, values[i]));
+				}
+				myCmd.CommandText = "insert into "+table+"("+columns+") values("+names+")";
+				myCmd.Connection = myConn;
+				myConn.Open();
+				myCmd.ExecuteNonQuery();
+				myConn.Close();
+				myConn.Dispose();
 			}
-			myCmd.CommandText = "insert into "+table+"("+columns+") values("+names+")";
-			myCmd.Connection = myConn;
-			myConn.Open();
-			myCmd.ExecuteNonQuery();
-			myConn.Close();
-			myConn.Dispose();
 		}
 
 		/// <summary>

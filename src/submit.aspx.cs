@@ -145,6 +145,8 @@ namespace EvriVik
 
 		private void Button3_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid)
+				return;
 			string City= Request.Form["province"].ToString()+'-'+Request.Form["city"].ToString();
 			string address =Request.Form["newlocation"].ToString();
 			ViewState["City"]=City;

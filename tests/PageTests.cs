@@ -154,7 +154,7 @@ namespace EvriVik.Tests
 			var b = LogIn("wrong");
 			Assert.StartsWith("<script>alert('对不起您的用户名或密码错误，请重新登陆')", b.Page);
 			Assert.Empty(Rows(b));
-			b = LogIn("PASSWORD_PLACEHOLDER");
+			b = LogIn(Site.Password);
 			Assert.Contains("共12项 1/2页", b.Page);
 			Assert.Equal(Enumerable.Range(1, 10).Select(i => i + " n" + (13 - i)), Rows(b));
 			Assert.DoesNotContain("GONEupButton", b.Page);
@@ -171,7 +171,7 @@ namespace EvriVik.Tests
 		public void ManagerEditsARow()
 		{
 			Seed(3);
-			var b = LogIn("PASSWORD_PLACEHOLDER");
+			var b = LogIn(Site.Password);
 			b.Post("manager.aspx", "__EVENTTARGET", Links(b, "编辑")[1]);
 			string[] boxes = Regex.Matches(b.Page, "<input type=\"text\" value=\"[^\"]*\" name=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
 			Assert.Equal(5, boxes.Length);
@@ -189,7 +189,7 @@ namespace EvriVik.Tests
 		public void ManagerWithoutApplicationsSaysNoRecords()
 		{
 			Seed(0);
-			Assert.Contains("对不起，没有记录！！！", LogIn("PASSWORD_PLACEHOLDER").Page);
+			Assert.Contains("对不起，没有记录！！！", LogIn(Site.Password).Page);
 		}
 	}
 }

@@ -12,11 +12,13 @@ using System.Threading;
 namespace EvriVik.Tests
 {
 	/// <summary>
-	/// The site as start.sh starts it, on a fresh database, from a copy of src/ with one probe page (vnum.aspx) that prints Session["VNum"].
+	/// The site as start.sh starts it, on a fresh database, from a copy of src/ with one probe page (vnum.aspx) that prints Session["VNum"]
+	/// and the administrator's password in Web.config changed to Password.
 	/// </summary>
 	public class Site : IDisposable
 	{
 		public const string Url = "http://127.0.0.1:8090/";
+		public const string Password = "changed-password";
 		static readonly string root = FindRoot(AppDomain.CurrentDomain.BaseDirectory);
 		static readonly string strConn = Regex.Match(File.ReadAllText(root + "/src/Web.config"), "value=\"(Data Source=[^\"]*)\"").Groups[1].Value;
 		readonly string dir = Path.Combine(Path.GetTempPath(), "evrivik-" + Guid.NewGuid().ToString("N"));
@@ -26,6 +28,7 @@ namespace EvriVik.Tests
 		{
 			Directory.CreateDirectory(dir);
 			Process.Start("cp", "-r \"" + root + "/src\" \"" + dir + "/site\"").WaitForExit();
+			File.WriteAllText(dir + "/site/Web.config", Regex.Replace(File.ReadAllText(dir + "/site/Web.config"), "(key=\"managerpass\" value=)\"[^\"]*\"", "$1\"" + Password + "\""));
 			File.WriteAllText(dir + "/site/vnum.aspx", "<%@ Page language=\"c#\" %><%= Session[\"VNum\"] %>");
 			var info = new ProcessStartInfo("bash", "\"" + root + "/start.sh\"") { UseShellExecute = false };
 			info.EnvironmentVariables["PORT"] = "8090";
