@@ -28,8 +28,6 @@ namespace Operation
 				myCmd.Connection = myConn;
 				myConn.Open();
 				myCmd.ExecuteNonQuery();
-				myConn.Close();
-				myConn.Dispose();
 			}
 		}
 
