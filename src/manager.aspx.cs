@@ -99,7 +99,7 @@ namespace EvriVik
 					this.GONEnullLabel.Visible = false;
 					this.GameOneDayDataGrid.AllowCustomPaging = true;
 					this.GameOneDayDataGrid.PageSize =10;
-					Session["PageSizego"] = 10; 
+					Session["PageSizego"] = this.GameOneDayDataGrid.PageSize;
 					this.GameOneDayDataGrid.CurrentPageIndex = 1;
 					Session["CurrentPageIndexgo"] = 1;
 
@@ -232,9 +232,7 @@ namespace EvriVik
 		/// </summary>
 		public string ShowIndex(int count,int countpage,int CurrentPageIndex)
 		{
-			string show;
-			show ="共"+count+"项 "+CurrentPageIndex+"/"+countpage+"页";
-			return show;
+			return "共"+count+"项 "+CurrentPageIndex+"/"+countpage+"页";
 		}
 
 		/// <summary>
@@ -306,14 +304,12 @@ namespace EvriVik
 
 
 		/// <summary>
-		/// 获取每页的没天行号
+		/// 获取每页的行号
 		/// </summary>
 		public int GetgoCount()
 		{
-			int countnumber = 0;
 			gogame++;
-			countnumber=gogame+(int)Session["PageSizego"]*((int)Session["CurrentPageIndexgo"])-10;
-			return countnumber;
+			return gogame+(int)Session["PageSizego"]*((int)Session["CurrentPageIndexgo"]-1);
 		}
 		#region 编辑数据
 		private void GameOneDayDataGrid_EditCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
@@ -342,23 +338,13 @@ namespace EvriVik
 		#region 更新数据
 		private void GameOneDayDataGrid_UpdateCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			TextBox tbox = (TextBox)((TableRow)e.Item).Cells[1].Controls[0];
-			string UserName = tbox.Text;
+			string UserName = ((TextBox)e.Item.Cells[1].Controls[0]).Text;
+			string Usercity = ((TextBox)e.Item.Cells[4].Controls[0]).Text;
+			string Userad = ((TextBox)e.Item.Cells[5].Controls[0]).Text;
+			string Usermphone = ((TextBox)e.Item.Cells[7].Controls[0]).Text;
+			string Userphone = ((TextBox)e.Item.Cells[8].Controls[0]).Text;
 
-			TextBox tbox1 = (TextBox)((TableRow)e.Item).Cells[4].Controls[0];
-			string Usercity = tbox1.Text;
-
-			TextBox tbox2 = (TextBox)((TableRow)e.Item).Cells[5].Controls[0];
-			string Userad = tbox2.Text;
-
-			TextBox tbox3 = (TextBox)((TableRow)e.Item).Cells[7].Controls[0];
-			string Usermphone = tbox3.Text;
-
-			TextBox tbox4 = (TextBox)((TableRow)e.Item).Cells[8].Controls[0];
-			string Userphone = tbox4.Text;
-
-			string gosql;
-			gosql = "update tbuser_info set User_RName=@UserName ,User_City=@UserCity,User_Add=@UserAdd,User_Mphone=@UserMphone,User_phone=@UserPhone where UserID=@UserID";
+			string gosql = "update tbuser_info set User_RName=@UserName ,User_City=@UserCity,User_Add=@UserAdd,User_Mphone=@UserMphone,User_phone=@UserPhone where UserID=@UserID";
 
 			update(gosql, new SqlParameter[] {
 				new SqlParameter("@UserName", UserName),
