@@ -25,7 +25,7 @@ namespace EvriVik
 		protected System.Web.UI.WebControls.Label GONEnullLabel;
 		protected System.Web.UI.WebControls.DataGrid GameOneDayDataGrid;
 		protected System.Web.UI.WebControls.Label GONEshowLabel;
-		public int gogame;
+		public int gorow;
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			
@@ -104,9 +104,9 @@ namespace EvriVik
 					Session["CurrentPageIndexgo"] = 1;
 
 
-					string sqlcoungocharq = "select count(*)  from tbuser_info";
-					DataView  dvcoungocharq = count(sqlcoungocharq);
-					if((int)dvcoungocharq[0][0]==0)
+					string sqlcount = "select count(*)  from tbuser_info";
+					DataView  dvcount = count(sqlcount);
+					if((int)dvcount[0][0]==0)
 					{
 						this.GONEnextButton.Visible = false;
 						this.GONEupButton.Visible = false;
@@ -116,10 +116,10 @@ namespace EvriVik
 					}
 					else
 					{
-						this.GameOneDayDataGrid.VirtualItemCount = (int)dvcoungocharq[0][0];
-						Session["Countgo"] = (int)dvcoungocharq[0][0];
-						Session["PageCountgo"] =PageCount((int)dvcoungocharq[0][0],GameOneDayDataGrid.PageSize);
-						this.GameOneDayDataGrid.DataSource= GODate((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["PageSizego"],(int)Session["CurrentPageIndexgo"]);
+						this.GameOneDayDataGrid.VirtualItemCount = (int)dvcount[0][0];
+						Session["Countgo"] = (int)dvcount[0][0];
+						Session["PageCountgo"] =PageCount((int)dvcount[0][0],GameOneDayDataGrid.PageSize);
+						this.GameOneDayDataGrid.DataSource= GOData((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["PageSizego"],(int)Session["CurrentPageIndexgo"]);
 						this.GameOneDayDataGrid.DataBind(); 
 						this.GONEshowLabel.Text =ShowIndex((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["CurrentPageIndexgo"]);
 						GOUpNextButton();
@@ -151,13 +151,13 @@ namespace EvriVik
 			mySda.SelectCommand.CommandText = sql;
 			mySda.SelectCommand.Connection = myConn;
 			DataSet myDs = new DataSet();
-			mySda.Fill(myDs,"aaa");
-			DataView myDv = myDs.Tables["aaa"].DefaultView;
+			mySda.Fill(myDs,"count");
+			DataView myDv = myDs.Tables["count"].DefaultView;
 			myConn.Close();
 			myConn.Dispose();
 			return myDv;
 		}
-		public static DataView count1(string sql)
+		public static DataView query(string sql)
 		{
 			String strConn=System.Configuration.ConfigurationSettings.AppSettings["strConn"];
 			SqlConnection myConn = new SqlConnection(strConn);
@@ -167,8 +167,8 @@ namespace EvriVik
 			mySda.SelectCommand.CommandText = sql;
 			mySda.SelectCommand.Connection = myConn;
 			DataSet myDs = new DataSet();
-			mySda.Fill(myDs,"ccc");
-			DataView myDv = myDs.Tables["ccc"].DefaultView;
+			mySda.Fill(myDs,"query");
+			DataView myDv = myDs.Tables["query"].DefaultView;
 			myConn.Close();
 			myConn.Dispose();
 			return myDv;
@@ -238,7 +238,7 @@ namespace EvriVik
 		/// <summary>
 		/// 返回每页的数据
 		/// </summary>
-		public DataView GODate(int count ,int pagecount,int pagesize ,int index)
+		public DataView GOData(int count ,int pagecount,int pagesize ,int index)
 		{
 			string gosql;
 			int pagesurp = count%pagesize;
@@ -246,17 +246,17 @@ namespace EvriVik
 				if(pagesurp!=0)
 					{
 						gosql = "select * from (select top "+pagesurp+" *  from tbuser_info order by user_date) as a  order by user_date DESC" ;
-						return count1(gosql);
+						return query(gosql);
 					}
 					else
 					{
 						gosql ="select  * from (select top "+pagesize+"* from (select top "+pagesize*index+" * from tbuser_info  order by User_date desc)as a  order by User_date )as b  order by  User_date  DESC";
-						return count1(gosql);
+						return query(gosql);
 					}
 			else
 			{
 				gosql ="select  * from (select top "+pagesize+"* from (select top "+pagesize*index+" * from tbuser_info  order by User_date desc)as a  order by User_date )as b order by  User_date  DESC";
-				return count1(gosql);
+				return query(gosql);
 			}
 			
 		}
@@ -278,7 +278,7 @@ namespace EvriVik
 					Session["CurrentPageIndexgo"]=(int)Session["CurrentPageIndexgo"]+1;
 					break;
 			}
-			this.GameOneDayDataGrid.DataSource= GODate((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["PageSizego"],(int)Session["CurrentPageIndexgo"]);
+			this.GameOneDayDataGrid.DataSource= GOData((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["PageSizego"],(int)Session["CurrentPageIndexgo"]);
 			this.GameOneDayDataGrid.DataBind();
 			this.GONEshowLabel.Text =ShowIndex((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["CurrentPageIndexgo"]);
 			GOUpNextButton();
@@ -308,15 +308,15 @@ namespace EvriVik
 		/// </summary>
 		public int GetgoCount()
 		{
-			gogame++;
-			return gogame+(int)Session["PageSizego"]*((int)Session["CurrentPageIndexgo"]-1);
+			gorow++;
+			return gorow+(int)Session["PageSizego"]*((int)Session["CurrentPageIndexgo"]-1);
 		}
 		#region 编辑数据
 		private void GameOneDayDataGrid_EditCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			this.GameOneDayDataGrid.EditItemIndex = e.Item.ItemIndex;
 
-			this.GameOneDayDataGrid.DataSource	=	GODate((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["PageSizego"],(int)Session["CurrentPageIndexgo"]);
+			this.GameOneDayDataGrid.DataSource	=	GOData((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["PageSizego"],(int)Session["CurrentPageIndexgo"]);
 
 			this.GameOneDayDataGrid.DataBind();
 			this.GONEshowLabel.Text =ShowIndex((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["CurrentPageIndexgo"]);
@@ -328,7 +328,7 @@ namespace EvriVik
 		private void GameOneDayDataGrid_CancelCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			this.GameOneDayDataGrid.EditItemIndex = -1;
-			this.GameOneDayDataGrid.DataSource	=	GODate((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["PageSizego"],(int)Session["CurrentPageIndexgo"]);
+			this.GameOneDayDataGrid.DataSource	=	GOData((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["PageSizego"],(int)Session["CurrentPageIndexgo"]);
 			this.GameOneDayDataGrid.DataBind();
 			this.GONEshowLabel.Text =ShowIndex((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["CurrentPageIndexgo"]);
 			GOUpNextButton();
@@ -355,7 +355,7 @@ namespace EvriVik
 				new SqlParameter("@UserID", this.GameOneDayDataGrid.DataKeys[e.Item.ItemIndex].ToString())
 			});
 			this.GameOneDayDataGrid.EditItemIndex = -1;
-			this.GameOneDayDataGrid.DataSource	=	GODate((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["PageSizego"],(int)Session["CurrentPageIndexgo"]);
+			this.GameOneDayDataGrid.DataSource	=	GOData((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["PageSizego"],(int)Session["CurrentPageIndexgo"]);
 
 			this.GameOneDayDataGrid.DataBind();
 			this.GONEshowLabel.Text =ShowIndex((int)Session["Countgo"],(int)Session["PageCountgo"],(int)Session["CurrentPageIndexgo"]);
