@@ -42,10 +42,10 @@ namespace Operation
 		/// <summary>
 		/// 中文服务申请
 		/// </summary>
-		public void submit(string username, string sex, string birth, string City, string address, string email, string mphone, string phone, string floor, string Birth, string sitting, string flight, string airport, string ruzhu, string doing)
+		public void submit(string username, string sex, string birth, string City, string address, string email, string mphone, string phone, string floor, string berth, string sitting, string flight, string airport, string ruzhu, string doing)
 		{
 			insert("tbuser_info", "User_RName,User_Sex,User_Birth,User_City,User_Add,User_Email,User_Mphone,User_phone,User_Floor,User_Berth,User_Sitting,User_Flight,User_Airport,User_Ruzhu,User_Doing",
-				username, sex, birth, City, address, email, mphone, phone, floor, Birth, sitting, flight, airport, ruzhu, doing);
+				username, sex, birth, City, address, email, mphone, phone, floor, berth, sitting, flight, airport, ruzhu, doing);
 		}
 
 		/// <summary>

@@ -116,7 +116,7 @@ namespace EvriVik
 				string mphone =this.txtMPhone.Text.ToString();
 				string phone = this.TextBox1.Text.ToString();
 				string floor = this.RadioButtonList9.SelectedValue.ToString();
-				string Birth =this.RadioButtonList10.SelectedValue.ToString();
+				string berth =this.RadioButtonList10.SelectedValue.ToString();
 				
 				string sitting = this.RadioButtonList8.SelectedValue.ToString();
 				string flight = this.RadioButtonList12.SelectedValue.ToString();
@@ -126,7 +126,7 @@ namespace EvriVik
 				string City = (string)ViewState["City"];
 				string address = (string)ViewState["address"];
 
-				op1.submit(username,sex,birth,City,address,email,mphone,phone,floor,Birth,sitting,flight,airport,ruzhu,doing);
+				op1.submit(username,sex,birth,City,address,email,mphone,phone,floor,berth,sitting,flight,airport,ruzhu,doing);
 
 				
 				Response.Write("<script   language='javascript'>alert('提交成功!!!请保存与我们的联系，谢谢');window.location='service_07.htm'</script>");
