@@ -164,8 +164,8 @@ namespace EvriVik
 		{
 			if(!Page.IsValid)
 				return;
-			string vv=(string)Session["VNum"];    //当前表单验证码
-			if (vv==TextBox14.Text.ToString())
+			string rand=(string)Session["VNum"];    //当前表单验证码
+			if (rand==TextBox14.Text.ToString())
 			{
 				string CurrentPanelName="Panel"+this.ViewState["PanelNumber"].ToString();
 				this.ViewState["PanelNumber"]=(int)this.ViewState["PanelNumber"]+1;

@@ -48,7 +48,7 @@ namespace EvriVik
 			};
 		public static string GenerateRandom(int Length)
 		{
-			System.Text.StringBuilder newRandom = new System.Text.StringBuilder(4);
+			System.Text.StringBuilder newRandom = new System.Text.StringBuilder(Length);
 			System.Random rd = new Random();
 			for (int i=0; i<Length; i++)
 			{
