@@ -200,16 +200,14 @@ namespace EvriVik
 			String strConn=System.Configuration.ConfigurationSettings.AppSettings["strConn"];
 			using(SqlConnection myConn = new SqlConnection(strConn))
 			{
-			myConn.Open();
-			SqlDataAdapter mySda = new SqlDataAdapter();
-			mySda.UpdateCommand=new SqlCommand();
-			mySda.UpdateCommand.CommandText = sql;
-			mySda.UpdateCommand.Connection = myConn;
-			foreach(SqlParameter parameter in parameters)
-				mySda.UpdateCommand.Parameters.Add(parameter);
-			mySda.UpdateCommand.ExecuteNonQuery();
-			myConn.Close();
-			myConn.Dispose();
+				myConn.Open();
+				SqlDataAdapter mySda = new SqlDataAdapter();
+				mySda.UpdateCommand=new SqlCommand();
+				mySda.UpdateCommand.CommandText = sql;
+				mySda.UpdateCommand.Connection = myConn;
+				foreach(SqlParameter parameter in parameters)
+					mySda.UpdateCommand.Parameters.Add(parameter);
+				mySda.UpdateCommand.ExecuteNonQuery();
 			}
 
 		}
